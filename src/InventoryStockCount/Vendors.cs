@@ -1,0 +1,7 @@
+namespace InventoryStockCount
+{
+    // The Vendors page only declares this.
+    public class Vendors
+    {
+    }
+}

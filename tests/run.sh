@@ -11,6 +11,7 @@ url=http://localhost:8080/Inventory/Vendors.aspx
 head=$(curl -s --retry 30 --retry-delay 2 --retry-connrefused -w '\n%{http_code} %{redirect_url}' $url | tail -1)
 one=$(curl -s "$url?StaffID=7&LangID=1&StaffRoleID=3")
 two=$(curl -s "$url?StaffID=7&LangID=2&StaffRoleID=3")
+# more loads, so that connections left open by Page_Unload pile up
 for i in 1 2 3 4 5 6 7 8; do curl -s -o /dev/null "$url?StaffID=7&LangID=1&StaffRoleID=3"; done
 passed=0 failed=0
 check() { if "${@:2}"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi; }

@@ -184,9 +184,7 @@ public class Inventory_Vendors : System.Web.UI.Page
     {
         MySqlConnection myConn = dbUtil.EstablishConnection();
 
-        DataTable dtResult = null;
-
-        dtResult = dbUtil.List("SELECT * FROM Provinces WHERE LangID='" + langId + "'", myConn);
+        DataTable dtResult = dbUtil.List("SELECT * FROM Provinces WHERE LangID='" + langId + "'", myConn);
 
         ddlProvince.DataSource = dtResult;
         ddlProvince.DataValueField = "ProvinceID";
@@ -202,8 +200,7 @@ public class Inventory_Vendors : System.Web.UI.Page
         String languagePath = Request.PhysicalApplicationPath;
         languagePath = languagePath + "\\Resources\\" + langStyle;
 
-        System.Collections.Generic.List<Language_Data> lstMsg = new System.Collections.Generic.List<Language_Data>();
-        lstMsg = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(20002, 1, -1, langId, languagePath);
+        System.Collections.Generic.List<Language_Data> lstMsg = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(20002, 1, -1, langId, languagePath);
         int j = 1;
         foreach (Language_Data data in lstMsg)
         {
